@@ -1,0 +1,26 @@
+using PixelCrushers.DialogueSystem;
+using UnityEngine;
+
+namespace ZalviRix
+{
+	public class SequencerCommandConvertOppoToCash : global::PixelCrushers.DialogueSystem.SequencerCommands.SequencerCommand
+	{
+		private int oppoCost;
+		private int cashGain;
+		void Start()
+		{
+			oppoCost = GetParameterAsInt(0);
+			cashGain = GetParameterAsInt(1);
+			if (GameManager.Instance.Oppos >= oppoCost)
+			{
+				GameManager.Instance.Oppos -= oppoCost;
+				GameManager.Instance.Cash += cashGain;
+			}
+			else
+			{
+				Debug.LogError("机会点不足");
+			}
+			Stop();
+		}
+	}
+}
