@@ -37,7 +37,7 @@ namespace ZalviRix
                 OfflineManager.Instance.DealOfflineGain();
             }
             // The guide starts at step 0 only when the SISTER building is unlocked.
-            if (GameManager.Instance.CheckGuide() && DataManager.Instance.FindTargetBuildingFromKey(BuildingNameType.SISTER).buildingState == BuildingState.UNLOCKED)
+            if (GameManager.Instance.CheckGuide() && DataManager.Instance.FindTargetBuildingFromKey(BuildingNameType.SISTER).buildingState == BuildingState.Unlocked)
             {
                 GameManager.Instance.guideId = 0;
                 EventManager.Instance.PostNotification(EVENT_TYPE.GUIDE_STEP_START, this, new PassInt(0));

@@ -31,6 +31,7 @@ namespace ZalviRix
             if (instance == null)
             {
                 instance = this;
+                InitSDK();
             }
         }
 

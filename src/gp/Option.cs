@@ -1,0 +1,4 @@
+namespace gp
+{
+	public class Option { }
+}

@@ -1,0 +1,10 @@
+using UnityEngine;
+
+namespace gp
+{
+	public class RandomThingSO : ScriptableObject
+	{
+		public string key;
+		public CurrentRTType currentRTType;
+	}
+}
