@@ -1,9 +1,9 @@
-using PixelCrushers.DialogueSystem;
+using PixelCrushers.DialogueSystem.SequencerCommands;
 using UnityEngine;
 
 namespace ZalviRix
 {
-	public class SequencerCommandConvertOppoToCash : global::PixelCrushers.DialogueSystem.SequencerCommands.SequencerCommand
+	public class SequencerCommandConvertOppoToCash : SequencerCommand
 	{
 		private int oppoCost;
 		private int cashGain;
