@@ -13,8 +13,6 @@ namespace ZalviRix
 {
     public class TapTap : MonoBehaviour
     {
-        static TapTap() { }
-
         private static TapTap instance;
         public static TapTap Instance { get { return instance; } set { } }
 
